@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class GiveDamPlayer : MonoBehaviour
+{
+	void OnTriggerEnter2D(Collider2D col)
+	{
+		// Only hurts in the GamePlay scene, and only when the player touching it is on the ground.
+		if (col.tag == "Player" && Application.loadedLevelName == "GamePlay" && col.gameObject.GetComponent<PlayerMover>().isGround)
+		{
+			PlayerMover.playerMove.check = false;
+			if (PlayerMover.playerMove.whichPlayer == 0)
+			{
+				PlayerMover.playerMove.animator.Play("boyHurt");
+				AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.exploresion[2]);
+			}
+			else if (PlayerMover.playerMove.whichPlayer == 1)
+			{
+				PlayerMover.playerMove.animator.Play("girlHurt");
+				AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.exploresion[3]);
+			}
+			
+			GameManager._GameManager.bgInjury.SetActive(true);
+			GameManager.fly = 2;
+			// Lives count down from 3, and each loss dims one heart.
+			if (GameManager._GameManager.life >= 1)
+			{
+				GameManager._GameManager.life--;
+				if (GameManager._GameManager.life == 2)
+				{
+					GameManager._GameManager.liveHeart3.GetComponent<Image>().color = new Color32(85, 255, 255, 85);
+				}
+				if (GameManager._GameManager.life == 1)
+				{
+					GameManager._GameManager.liveHeart2.GetComponent<Image>().color = new Color32(85, 255, 255, 85);
+				}
+				else if (GameManager._GameManager.life == 0)
+				{
+					PlayerPrefs.SetInt("dietime", PlayerPrefs.GetInt("dietime") + 1);
+					foreach (GameObject item in ObjectPoolingTest.instance.listObjPools)
+					{
+						if (item.activeInHierarchy)
+						{
+							item.SetActive(false);
+						}
+					}
+					PlayerDie.die.DieNm();
+					if(GameManager._GameManager.obj1.activeInHierarchy)
+                    {
+						GameManager._GameManager.obj1.SetActive(false);
+                    }
+					if (GameManager._GameManager.objCountDown.activeInHierarchy)
+					{
+						GameManager._GameManager.objCountDown.SetActive(false);
+					}
+					Instantiate(GameManager._GameManager.dieeff, transform.position, Quaternion.identity);
+					GameManager._GameManager.liveHeart1.GetComponent<Image>().color = new Color32(85, 255, 255, 85);
+					GameManager._GameManager.bgInjury.SetActive(false);
+				}
+			}
+		}
+	}
+}
