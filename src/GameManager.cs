@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameManager : MonoBehaviour
+{
+	public static GameManager _GameManager;
+	public static UIManager _UIManager;
+	public static int fly;
+	public int life = 3;
+	public int killNumber;
+	public int coinAchived;
+	public int distanceAchived;
+	public int equipGun;
+	// Cleared by ShopManager.Play so that Update reads the saved coins again after the shop.
+	public bool check;
+	public bool isBossDie;
+	public GameObject bgInjury;
+	public GameObject liveHeart1, liveHeart2, liveHeart3;
+	public GameObject obj;
+	public GameObject obj1, obj3, objCountDown;
+	public GameObject dieeff, deadCharacter;
+	public GameObject jumpBtn, fireBtn, hideAfterDie;
+	public GameObject deadPanel;
+	public GameObject[] gunObj;
+	public GameObject[] snowNrain;
+	public int[] gunType = new int[9];
+	public Button playAtShop, playAtMoreCoin;
+	float startX;
+	void Awake()
+	{
+		_GameManager = this;
+		_UIManager = FindObjectOfType<UIManager>();
+		coinAchived = PlayerPrefs.GetInt("coinAchived");
+		equipGun = PlayerPrefs.GetInt("GunIndex");
+		// PlayerDie.deadPanel is hidden in the Inspector, so it is handed on here before its Start.
+		obj.GetComponent<PlayerDie>().deadPanel = deadPanel;
+	}
+	void Start()
+	{
+		startX = obj.transform.position.x;
+	}
+	void Update()
+	{
+		if (!check)
+		{
+			check = true;
+			coinAchived = PlayerPrefs.GetInt("coinAchived");
+		}
+		distanceAchived = (int)(obj.transform.position.x - startX);
+	}
+	public void NewRecord()
+	{
+		PlayerPrefs.SetInt("highScore", distanceAchived);
+	}
+}
