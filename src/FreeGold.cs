@@ -65,10 +65,8 @@ public class FreeGold : MonoBehaviour
                         {
                             if (PlayerPrefs.GetInt("currentBox") == k)
                             {
-                                // The next box starts at -1, so it takes one more view than its
-                                // required count.
-                                PlayerPrefs.SetInt("totalClick" + k.ToString(), -1);
-                                totalClick[k].text = PlayerPrefs.GetInt("totalClick").ToString();
+                                PlayerPrefs.SetInt("totalClick" + k.ToString(), 0);
+                                totalClick[k].text = PlayerPrefs.GetInt("totalClick" + k.ToString()).ToString();
                             }
                         }
                     }
@@ -100,8 +98,8 @@ public class FreeGold : MonoBehaviour
                             {
                                 if (PlayerPrefs.GetInt("currentBox") == k)
                                 {
-                                    PlayerPrefs.SetInt("totalClick" + k.ToString(), -1);
-                                    totalClick[k].text = PlayerPrefs.GetInt("totalClick").ToString();
+                                    PlayerPrefs.SetInt("totalClick" + k.ToString(), 0);
+                                    totalClick[k].text = PlayerPrefs.GetInt("totalClick" + k.ToString()).ToString();
                                 }
                             }
                         }

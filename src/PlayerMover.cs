@@ -37,19 +37,19 @@ public class PlayerMover : MonoBehaviour
         // Read in Awake so Update and the sprite swap see the choice from the first frame; other
         // values match neither branch and play no run clip.
         whichPlayer = PlayerPrefs.GetInt("SelectedPlayer");
+        animator = GetComponent<Animator>();
     }
     // Use this for initialization
     void Start ()
     {
         playerBody = GetComponent<Rigidbody2D>();
-        animator = GetComponent<Animator>();
         sprr = GetComponent<SpriteRenderer>();
         groundMask = LayerMask.GetMask("Ground");
         isGround = false;
         playerMove = this;
     }
     /// <summary>
-    /// OnEnable runs before Start, so the animator must already be assigned on this object here.
+    /// OnEnable runs before Start, so the animator is assigned in Awake.
     /// </summary>
     private void OnEnable()
     {
@@ -112,6 +112,11 @@ public class PlayerMover : MonoBehaviour
                     }
                 }
             }
+        }
+        // A player who has left the camera's view dies off the screen.
+        if (!I_Can_See())
+        {
+            PlayerDie.die.OutScreenDie();
         }
     }
     public void Run()
