@@ -65,8 +65,10 @@ public class FreeGold : MonoBehaviour
                         {
                             if (PlayerPrefs.GetInt("currentBox") == k)
                             {
-                                PlayerPrefs.SetInt("totalClick" + k.ToString(), 0);
-                                totalClick[k].text = PlayerPrefs.GetInt("totalClick" + k.ToString()).ToString();
+                                // The next box starts at -1: the loop goes on to it in this same
+                                // press, which brings it to 0.
+                                PlayerPrefs.SetInt("totalClick" + k.ToString(), -1);
+                                totalClick[k].text = PlayerPrefs.GetInt("totalClick").ToString();
                             }
                         }
                     }
@@ -98,8 +100,8 @@ public class FreeGold : MonoBehaviour
                             {
                                 if (PlayerPrefs.GetInt("currentBox") == k)
                                 {
-                                    PlayerPrefs.SetInt("totalClick" + k.ToString(), 0);
-                                    totalClick[k].text = PlayerPrefs.GetInt("totalClick" + k.ToString()).ToString();
+                                    PlayerPrefs.SetInt("totalClick" + k.ToString(), -1);
+                                    totalClick[k].text = PlayerPrefs.GetInt("totalClick").ToString();
                                 }
                             }
                         }
