@@ -128,7 +128,7 @@ public static class Scenes
 		var boss = Piece("Boss", null, 8, 1);
 		Box(boss, 3, 3);
 		var bossBody = boss.AddComponent<Boss>();
-		bossBody.bossSpeed = 3;
+		bossBody.bossSpeed = 9;
 		bossBody.virtcalSpeed = 1;
 		boss.AddComponent<Animator>();
 		var hand = Piece("BossHand", boss, -1.5f, 0);

@@ -34,6 +34,7 @@ namespace UnityEngine
             foreach (var g in objects.ToList()) if (g.transform.parent == null) Object.Destroy(g);
             objects.Clear();
             Physics2D.contacts.Clear();
+            pending = null;
             scene = name;
             loading = true;
             try { scenes[name](); }
