@@ -20,7 +20,7 @@ public static class Scenes
 		var shop = Shop(canvas, false);
 		shop.buyAtMenu = shop.buy;
 		shop.equipAtMenu = shop.equip;
-		menu.MoreCoinCanVas = MoreCoinPanel(canvas, false).gameObject;
+		menu.MoreCoinCanVas = MoreCoinPanel(canvas).gameObject;
 		Services(canvas);
 	}
 
@@ -158,7 +158,7 @@ public static class Scenes
 		handEff.hand = new[] { Piece("Hand0", handEff.gameObject), Piece("Hand1", handEff.gameObject) };
 
 		var shop = Shop(canvas, true);
-		shop.moreCoinInGP = MoreCoinPanel(canvas, true).gameObject;
+		shop.moreCoinInGP = MoreCoinPanel(canvas).gameObject;
 		gm.playAtShop = Btn("ShopPlay", shop.gameObject);
 		gm.playAtMoreCoin = Btn("MoreCoinPlay", shop.moreCoinInGP);
 		Services(canvas);
@@ -191,7 +191,7 @@ public static class Scenes
 	}
 
 	// Six boxes; each takes its count of ad views and pays its coins.
-	static FreeGold MoreCoinPanel(GameObject canvas, bool inGamePlay)
+	static FreeGold MoreCoinPanel(GameObject canvas)
 	{
 		var panel = Obj("MoreCoinPanel", 0, 0, canvas, false);
 		var gold = panel.AddComponent<FreeGold>();

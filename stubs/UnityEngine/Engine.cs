@@ -124,7 +124,6 @@ namespace UnityEngine
         {
             public IEnumerator body;
             public float until;
-            public bool realtime;
         }
 
         internal class Repeat
@@ -137,7 +136,6 @@ namespace UnityEngine
         internal static bool Resume(Routine r)
         {
             if (!r.body.MoveNext()) return false;
-            r.realtime = r.body.Current is WaitForSecondsRealtime;
             r.until = r.body.Current is WaitForSeconds w ? Time.time + w.seconds
                 : r.body.Current is WaitForSecondsRealtime rt ? Time.realtime + rt.seconds
                 : Time.realtime + step / 2;

@@ -119,7 +119,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     if (!a.enabled || !b.enabled || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) continue;
-                    if (a.gameObject == b.gameObject || (a.body != null && a.body == b.body) || !Overlap(a.bounds, b.bounds)) continue;
+                    if (a.gameObject == b.gameObject || !Overlap(a.bounds, b.bounds) || (a.body != null && a.body == b.body)) continue;
                     now.Add((a, b));
                     Touch(a, b, contacts.Contains((a, b)) ? "Stay" : "Enter");
                 }
