@@ -68,8 +68,7 @@ namespace UnityEngine
         static GameObject CopyTree(GameObject g, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(parent == null ? g.name + "(Clone)" : g.name) { tag = g.tag, layer = g.layer, active = g.active };
-            copy.transform.parentT = parent;
-            parent?.children.Add(copy.transform);
+            copy.transform.parent = parent;
             copy.transform.localPosition = g.transform.localPosition;
             copy.transform.rotation = g.transform.rotation;
             map[g] = copy;
