@@ -11,7 +11,7 @@ public class GameManager : MonoBehaviour
 	public int coinAchived;
 	public int distanceAchived;
 	public int equipGun;
-	// Cleared by ShopManager.Play so that Update reads the saved coins again after the shop.
+	// Update reads the saved coins while it is clear: at the start, and after ShopManager.Play clears it.
 	public bool check;
 	public bool isBossDie;
 	public GameObject bgInjury;
@@ -30,7 +30,6 @@ public class GameManager : MonoBehaviour
 	{
 		_GameManager = this;
 		_UIManager = FindObjectOfType<UIManager>();
-		coinAchived = PlayerPrefs.GetInt("coinAchived");
 		equipGun = PlayerPrefs.GetInt("GunIndex");
 		// PlayerDie.deadPanel is hidden in the Inspector, so it is handed on here before its Start.
 		obj.GetComponent<PlayerDie>().deadPanel = deadPanel;
