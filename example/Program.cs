@@ -65,17 +65,26 @@ public static class Program
 		return "clicked " + name + " " + method + (arg == null ? "" : " " + arg) + "; scene " + Application.loadedLevelName;
 	}
 
-	// The screen as text: objects with a collider, with their positions, and the UI.
+	// The screen as text: objects with a collider, with their positions and sprites, and the UI.
 	public static string Show()
 	{
 		var lines = new System.Collections.Generic.List<string> { "scene " + Application.loadedLevelName + ", time scale " + Time.timeScale };
 		foreach (var g in Engine.Objects.Where(g => g.activeInHierarchy))
 		{
-			if (g.GetComponent<Collider2D>() is Collider2D c && c.enabled) lines.Add("  " + g.name + " at " + g.transform.position + (g.GetComponent<SpriteRenderer>()?.enabled == false ? " (hidden)" : ""));
+			if (g.GetComponent<Collider2D>() is Collider2D c && c.enabled) lines.Add("  " + g.name + " at " + g.transform.position + Sprites(g));
 			if (g.GetComponent<Text>() is Text t && t.enabled) lines.Add("  " + g.name + ": \"" + t.text + "\"");
 			if (g.GetComponent<Image>() is Image i && i.enabled) lines.Add("  " + g.name + ": image " + i.color + " fill " + i.fillAmount.ToString("F3"));
 			if (g.GetComponent<Button>() is Button b) lines.Add("  " + g.name + ": button " + (b.interactable ? "interactable" : "not interactable"));
 		}
 		return string.Join(Environment.NewLine, lines);
+	}
+
+	// Its sprite, and those of its active parts that have no collider of their own, such as a gun.
+	static string Sprites(GameObject g)
+	{
+		var r = g.GetComponent<SpriteRenderer>();
+		var parts = Engine.Objects.Where(p => p.transform.parent == g.transform && p.activeSelf && p.GetComponent<Collider2D>() == null)
+			.Select(p => p.GetComponent<SpriteRenderer>()?.sprite?.name).Where(n => n != null).ToList();
+		return (r == null ? "" : ", sprite " + r.sprite?.name + (r.enabled ? "" : " (hidden)")) + (parts.Count == 0 ? "" : "; parts " + string.Join(", ", parts));
 	}
 }

@@ -27,10 +27,10 @@ public static class Scenes
 	static void GamePlay()
 	{
 		var ground = LayerMask.NameToLayer("Ground");
-		// A gap from 80 to 83, and a wall at 120.
+		// A gap from 80 to 83, and a wall at 540, past the distance of 500 where the chasing boss leaves.
 		Solid("Ground1", 30, -5, 100, 4, ground);
-		Solid("Ground2", 141.5f, -5, 117, 4, ground);
-		Solid("Wall", 121, 2, 2, 10, ground);
+		Solid("Ground2", 321.5f, -5, 477, 4, ground);
+		Solid("Wall", 541, 2, 2, 10, ground);
 
 		var player = Obj("Player", 0, -2);
 		player.AddComponent<SpriteRenderer>().sprite = Art("boy");
@@ -53,7 +53,8 @@ public static class Scenes
 		leg.tag = "Leg";
 		Box(leg, 0.8f, 0.3f);
 		player.AddComponent<PlayerGetGun>().obj = Obj("GunFire", 0.8f, 0, player, false);
-		var guns = Enumerable.Range(0, 9).Select(i => Obj("Gun" + i, 0.5f, 0, player, i == 0)).ToArray();
+		// GameManager shows only the equipped one.
+		var guns = Enumerable.Range(0, 9).Select(i => Piece("Gun" + i, player, 0.5f)).ToArray();
 
 		var cam = Obj("Main Camera", 3.56f, 0);
 		cam.tag = "MainCamera";
@@ -125,7 +126,8 @@ public static class Scenes
 		Box(Piece("Spikes", null, 60, -2.75f), 1, 0.5f).gameObject.AddComponent<SkipeGiveDamage>();
 		Box(Piece("LegZombie", null, 70, -2), 1, 2, false).gameObject.AddComponent<LegZombie>();
 
-		var boss = Piece("Boss", null, 8, 1);
+		// It moves within the view, so it goes with the camera.
+		var boss = Piece("Boss", cam, 4.44f, 1);
 		Box(boss, 3, 3);
 		var bossBody = boss.AddComponent<Boss>();
 		bossBody.bossSpeed = 9;

@@ -23,7 +23,8 @@ public class GameManager : MonoBehaviour
 	public GameObject deadPanel;
 	public GameObject[] gunObj;
 	public GameObject[] snowNrain;
-	public int[] gunType = new int[9];
+	// The bullet pool of each gun, as ShopManager.Play picks it.
+	public int[] gunType = { 0, 1, 1, 1, 0, 2, 1, 2, 0 };
 	public Button playAtShop, playAtMoreCoin;
 	float startX;
 	void Awake()
@@ -37,6 +38,9 @@ public class GameManager : MonoBehaviour
 	void Start()
 	{
 		startX = obj.transform.position.x;
+		for (int i = 0; i < gunObj.Length; i++)
+			gunObj[i].SetActive(i == equipGun);
+		ObjectPoolingTest.instance.index = gunType[equipGun];
 	}
 	void Update()
 	{
@@ -44,6 +48,7 @@ public class GameManager : MonoBehaviour
 		{
 			check = true;
 			coinAchived = PlayerPrefs.GetInt("coinAchived");
+			_UIManager.SetConAchived(coinAchived);
 		}
 		distanceAchived = (int)(obj.transform.position.x - startX);
 	}

@@ -85,6 +85,15 @@ public class CombatTests : Game
 	}
 
 	[Fact]
+	public void TheBossStaysInViewAheadOfTheRunningPlayer()
+	{
+		Load("GamePlay");
+		Teleport(90, -2);
+		Engine.Frames(600);
+		Assert.InRange(At("Boss").x, At("Player").x, Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0)).x);
+	}
+
+	[Fact]
 	public void TheBossTurnsAtTheScreensEdge()
 	{
 		Load("GamePlay");

@@ -35,7 +35,7 @@ public class PartsTests : Game
 		Get<SpriteRenderer>("Player").sprite = null;
 		PlayerPrefs.SetInt("SelectedPlayer", selected);
 		Click("Player ChangeSprite");
-		Assert.Equal(sprite, Get<SpriteRenderer>("Player").sprite.name);
+		Assert.Contains(", sprite " + sprite + "; parts Gun0", Program.Show());
 	}
 
 	[Fact]

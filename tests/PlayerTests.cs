@@ -17,9 +17,9 @@ public class PlayerTests : Game
 		Engine.Frames(10);
 		Input.Release("space");
 		Assert.True(At("Player").y > 0);
-		Teleport(116, -2);
+		Teleport(536, -2);
 		Engine.Frames(120);
-		Assert.InRange(At("Player").x, 118.9f, 119.5f);
+		Assert.InRange(At("Player").x, 538.9f, 539.5f);
 	}
 
 	[Theory]
@@ -94,6 +94,18 @@ public class PlayerTests : Game
 		Assert.False(Find("Player").activeSelf);
 		Assert.Equal(3, Gm.life);
 		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void GamePlayStartsWithTheEquippedGunAndShowsTheSavedCoins()
+	{
+		PlayerPrefs.SetInt("GunIndex", 5);
+		PlayerPrefs.SetInt("coinAchived", 10);
+		Load("GamePlay");
+		Assert.Equal("10", Get<Text>("Coins").text);
+		for (int i = 0; i < 9; i++) Assert.Equal(i == 5, Find("Gun" + i).activeSelf);
+		Click("BulletPool Fire");
+		Assert.Equal("BoundBullet(Clone)", ObjectPoolingTest.instance.listObjPools.Find(b => b.activeSelf).name);
 	}
 
 	[Fact]
