@@ -10,6 +10,8 @@ public class PlayerTests : Game
 	public void RunsRightJumpsOnSpaceStopsAtTheWallAndCountsTheDistance()
 	{
 		Load("GamePlay");
+		// The player is first enabled before its Start runs, and its OnEnable turns the animator on.
+		Assert.Empty(Engine.errors);
 		Engine.Frames(60);
 		Assert.InRange(At("Player").x, 6.5f, 7.5f);
 		Assert.Equal((int)At("Player").x, Gm.distanceAchived);
