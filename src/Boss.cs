@@ -5,11 +5,11 @@ public class Boss : MonoBehaviour
     public float bossSpeed;
 	public float virtcalSpeed;
 	[HideInInspector]public Animator anim;
-	public static Boss bossCharater;
+	public static Boss bossCharacter;
 	// Use this for initialization
 	void Start()
 	{
-		bossCharater = this;
+		bossCharacter = this;
 		anim = GetComponent<Animator>();
 		anim.Play("bossappear");
 	}

@@ -14,7 +14,7 @@ public class PlayerDie : MonoBehaviour {
 
 	public static PlayerDie die;
 
-	Animator animaor;
+	Animator animator;
 
 	private AdsControl adsvideo;
 
@@ -28,7 +28,7 @@ public class PlayerDie : MonoBehaviour {
 
 	void Start () {
 		
-		animaor = GetComponent<Animator> ();
+		animator = GetComponent<Animator> ();
 		// deadPanel is hidden in the Inspector, so another script must assign it before Start
 		// runs.
 		deadPanel.SetActive (false);

@@ -24,7 +24,7 @@ public class PlayerMover : MonoBehaviour
     [HideInInspector]
     public bool checkGround;
     public Button jumpbtn;
-    string FistTag = "Player";
+    string playerTag = "Player";
     Plane[] planes;
     [HideInInspector]
     public int whichPlayer;
@@ -33,7 +33,7 @@ public class PlayerMover : MonoBehaviour
     public bool check = true;
     void Awake()
     {
-        gameObject.tag = FistTag;
+        gameObject.tag = playerTag;
         // Read in Awake so Update and the sprite swap see the choice from the first frame; other
         // values match neither branch and play no run clip.
         whichPlayer = PlayerPrefs.GetInt("SelectedPlayer");

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 public class ShopManager : MonoBehaviour
 {
-    private AdsControl sm;
+    private AdsControl adsControl;
     public Text coinText;
     public RectTransform content;
     public Image currtenGunImg;
@@ -43,7 +43,7 @@ public class ShopManager : MonoBehaviour
 
     void Start()
     {
-        sm = FindObjectOfType<AdsControl>();
+        adsControl = FindObjectOfType<AdsControl>();
         // Scrolls the item list back to its fixed starting position each time the shop starts.
         content.anchoredPosition = new Vector2(content.anchoredPosition.x, -508);
         for (int i = 1; i < highlight.Length; i++)
@@ -176,9 +176,9 @@ public class ShopManager : MonoBehaviour
     {
         Loadingscreen.SetActive(true);
 
-        StartCoroutine(LoadMenuwithSLiderBar());
+        StartCoroutine(LoadMenuWithSliderBar());
     }
-    private IEnumerator LoadMenuwithSLiderBar()
+    private IEnumerator LoadMenuWithSliderBar()
     {
 
         ao = SceneManager.LoadSceneAsync("NewGame");
@@ -387,9 +387,9 @@ public class ShopManager : MonoBehaviour
     {
         Loadingscreen.SetActive(true);
 
-        StartCoroutine(LoadlevelwithSLiderBar());
+        StartCoroutine(LoadLevelWithSliderBar());
     }
-    private IEnumerator LoadlevelwithSLiderBar()
+    private IEnumerator LoadLevelWithSliderBar()
     {
 
         ao = SceneManager.LoadSceneAsync("GamePlay");
@@ -500,7 +500,7 @@ public class ShopManager : MonoBehaviour
         else
         {
             // Falls back to the ad when coins are short, for guns and lives alike.
-            sm.RequestRewardBasedVideo();
+            adsControl.RequestRewardBasedVideo();
         }
 
     }
@@ -533,7 +533,7 @@ public class ShopManager : MonoBehaviour
         }
         else
         {
-            sm.RequestRewardBasedVideo();
+            adsControl.RequestRewardBasedVideo();
 
 
         }
