@@ -13,7 +13,7 @@ public class BossHand : MonoBehaviour
 		// The loop runs once, so the pool holds a single bird.
 		for (int i = 0; i < 1; i++)
 		{
-			obj = Instantiate(bird, transform.position, transform.rotation) as GameObject;
+			obj = Instantiate(bird, transform.position, transform.rotation);
 			obj.transform.position = transform.position;
 			obj.SetActive(false);
 			listBird.Add(obj);
